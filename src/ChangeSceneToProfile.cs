@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class ChangeSceneToProfile : MonoBehaviour
+{
+
+	/// <summary>
+	/// Unity calls this on a click on this object's collider.
+	/// </summary>
+	public void OnMouseDown()
+	{
+		SceneManager.LoadScene("Profile");
+	}
+}

@@ -1,0 +1,100 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System;
+
+/// <summary>
+/// Drives only the midfield rod, while the current touch lies between world z 9.85 and 10.4. The
+/// gaps to the keeper band (below 9.8) and the forward band (from 10.6) keep one touch from moving
+/// two rods.
+/// </summary>
+public class SwiperBlueMidfield : MonoBehaviour
+{
+    Vector3 origRot;
+    public float dir = -1F;
+    public float smoothTime = 0.3F;
+    public float CurrentPositionX;
+    Touch initTouch = new Touch();
+    public float deltaX;
+    public float deltaY;
+    public float rotX;
+    public float rotY;
+    float startTime;
+    GameObject PlayerBar;
+    GameObject nullObject;
+    public Text TestText;
+
+    void Start()
+    {
+        nullObject = new GameObject();
+        GameObject TFMainCamera = new GameObject();
+        PlayerBar = TFMainCamera;
+    }
+
+    void Update()
+    {
+        foreach (Touch touch in Input.touches)
+        {
+            if (touch.phase == TouchPhase.Began)
+            {
+                initTouch = touch;
+                startTime = Time.time;
+            }
+
+            if (touch.phase == TouchPhase.Moved)
+            {
+                
+                // Uses the current touch, so dragging out of the band stops the rod.
+                Vector3 pointInWorld = Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, 1F));
+                
+                if (pointInWorld.z > 9.85 && pointInWorld.z < 10.4)
+                {
+                    PlayerBar.tag = "BlueMidfield";
+                    
+
+                    PlayerBar = GameObject.FindGameObjectWithTag(PlayerBar.tag);
+                    CurrentPositionX = PlayerBar.transform.position.x;
+                    origRot = PlayerBar.transform.position;
+                    rotX = origRot.x;
+                    rotY = origRot.y;
+                    Vector3 pointInWorldInitTouch = Camera.main.ScreenToWorldPoint(new Vector3(initTouch.position.x, initTouch.position.y, 1F));
+                
+                    deltaX = initTouch.position.x - touch.position.x;
+                    // deltaY is in world units and deltaX in pixels. Both are measured from the
+                    // touch start, so each frame moves by the whole drag so far.
+                    deltaY = pointInWorldInitTouch.y - pointInWorld.y;
+                    // Predicts the new x and snaps to 4.37 or 6.15 at the ends. At x 6.1, deltaY
+                    // -0.01 gives 6.2, so the rod snaps to 6.15.
+                    if (CurrentPositionX - deltaY * 10 >= 6.16f)
+                    {
+                        PlayerBar.transform.position = new Vector3(6.15f, PlayerBar.transform.position.y, PlayerBar.transform.position.z);
+                      
+                    }
+                    else if (CurrentPositionX - deltaY * 10 <= 4.36f)
+                    {
+                        PlayerBar.transform.position = new Vector3(4.37f, PlayerBar.transform.position.y, PlayerBar.transform.position.z);
+                       
+                    }
+                    else
+                    {
+                        PlayerBar.transform.Translate(0, deltaY * 10, 0);
+                    }
+
+                    // Caps deltaX at 200 either way and keeps its sign: -350 becomes -200.
+                    if(deltaX > 200 || deltaX < -200)
+                    {
+                        deltaX = deltaX / Math.Abs(deltaX) * 200;
+                    }
+            
+                    // With the cap, one call spins by at most 200/120, about 1.67 turns.
+                    iTween.RotateBy(PlayerBar, iTween.Hash("y", -deltaX / 120f, "time", 1.25, "transition", "easeInOutBack"));
+                }
+            }
+
+            if (touch.phase == TouchPhase.Ended)
+            {
+                PlayerBar = nullObject;
+                initTouch = new Touch();
+            }
+        }
+    }
+}
