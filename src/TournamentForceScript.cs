@@ -173,9 +173,9 @@ public class TournamentForceScript : MonoBehaviour
     }
     void checkScore()
     {
-        // A match ends at exactly 5 because each goal adds one and is checked at once; the side at
-        // 5 has more.
-        if (countBlue == 5 || countRed == 5)
+        // A match ends when a side reaches the chosen goal count; each goal adds one and is
+        // checked at once, so that side has more.
+        if (countBlue == GoalsToEnd || countRed == GoalsToEnd)
         {
             if (countBlue > countRed)
             {
@@ -249,11 +249,11 @@ public class TournamentForceScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Vibrates only when the Vibration pref is exactly 1.
+    /// Vibrates only when the VibrationToggle pref, saved by the settings screen, is exactly 1.
     /// </summary>
     void Vibrate()
     {
-        if (PlayerPrefs.GetInt("Vibration") == 1)
+        if (PlayerPrefs.GetInt("VibrationToggle") == 1)
             Handheld.Vibrate();
     }
 

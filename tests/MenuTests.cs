@@ -17,4 +17,13 @@ public class MenuTests : Play
         Assert.Equal(0, PlayerPrefs.GetInt("MusicToggle"));
         Assert.Equal(1, PlayerPrefs.GetInt("SoundToggle"));
     }
+
+    [Fact]
+    public void VibrationFollowsItsToggleAndAGoalVibrates()
+    {
+        Run("scene Settings", "set VibrationToggle isOn true", "wait 0.1");
+        Assert.True(Get<VibrationToggle>("VibrationToggle").isVibrating);
+
+        Assert.Contains("Handheld.Vibrate", Run("click Back", "scene TournamentGame", "wait 0.1", "hit Ball RightGoal"));
+    }
 }
