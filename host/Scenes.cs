@@ -157,7 +157,7 @@ public static class Scenes
         redKeeper.endMarker = Make("RedGoalKeeperCentre", 5, 1.5f, 18).transform;
         redKeeper.endMarkerLeft = Make("RedGoalKeeperLeft", 6.5f, 1.5f, 18).transform;
         redKeeper.endMarkerLeft2 = Make("RedGoalKeeperLeft2", 8, 1.5f, 18).transform;
-        TournamentAIMidfield redMidfield = Rod("RedMidfield", 5.5f, 14).AddComponent<TournamentAIMidfield>();
+        TournamentAIMidfield redMidfield = Rod("RedMidfield", 5, 14).AddComponent<TournamentAIMidfield>();
         redMidfield.ball = ball;
         redMidfield.bar = redMidfield.gameObject;
         redMidfield.endMarkerRight = Make("RedMidfieldRight", 4.4f, 1.5f, 14).transform;
