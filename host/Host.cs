@@ -56,7 +56,8 @@ public static class Host
     }
 
     /// <summary>
-    /// click and show take the rest of the line as the name, which may hold spaces.
+    /// click, key, touch and hit last one frame, which plays; click and show take the rest of the
+    /// line as the name, which may hold spaces.
     /// </summary>
     static void Run(string[] words, string rest)
     {
