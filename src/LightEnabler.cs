@@ -8,12 +8,12 @@ public class LightEnabler : MonoBehaviour
     public Color color0 = Color.red;
     public Color color1 = Color.blue;
     /// <summary>
-    /// Blends the light between color0 and color1 each frame. Color.Lerp clamps t to the 0 to 1
-    /// range.
+    /// Blends the light between color0 and color1 each frame: t runs from 0 to 1 over duration
+    /// seconds and back.
     /// </summary>
     void Update()
     {
-        float t = Mathf.PingPong(Time.time, duration) / 2f * duration;
+        float t = Mathf.PingPong(Time.time, duration) / duration;
         light.color = Color.Lerp(color0, color1, t);
     }
 	private IEnumerator lightEnabler(float time)

@@ -28,6 +28,7 @@ public class MakeBigScript : MonoBehaviour
     {
         if (x > 0)
         {
+            StopAllCoroutines();
             StartCoroutine(MakeBig(5.0f));
             x--;
         }

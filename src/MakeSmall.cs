@@ -28,6 +28,7 @@ public class MakeSmall : MonoBehaviour
     {
         if (x > 0)
         {
+            StopAllCoroutines();
             StartCoroutine(MakePlayerSmall(3.0f));
             x--;
         }

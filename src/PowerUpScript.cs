@@ -17,6 +17,7 @@ public class PowerUpScript : MonoBehaviour
 	/// </summary>
 	public void onClick()
     {
+        StopAllCoroutines();
         StartCoroutine(MakeBig(7.0f));
     }
 

@@ -32,6 +32,7 @@ public class SmallGoalKeep : MonoBehaviour
     {
         if (x > 0)
         {
+            StopAllCoroutines();
             StartCoroutine(MakeSmall(7.0f));
             x--;
         }

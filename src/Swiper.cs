@@ -48,19 +48,19 @@ public class Swiper : MonoBehaviour
                 // Bands: keeper 9.5–9.8, midfield 10–10.4, forward 10.5–11.3.
                 if (pointInWorld.z < 9.8 && pointInWorld.z > 9.5)
                 {
-                    PlayerBar.tag = "BlueGoalKeeper";
+                    PlayerBar = GameObject.FindGameObjectWithTag("BlueGoalKeeper");
                 }
                 else if (pointInWorld.z > 10 && pointInWorld.z < 10.4)
                 {
-                    PlayerBar.tag = "BlueMidfield";
+                    PlayerBar = GameObject.FindGameObjectWithTag("BlueMidfield");
                 }
                 else if (pointInWorld.z > 10.5 && pointInWorld.z < 11.3)
                 {
-                    PlayerBar.tag = "BlueForward";
+                    PlayerBar = GameObject.FindGameObjectWithTag("BlueForward");
                 }
             
-                // The tag set above serves as the key for finding the rod.
-                PlayerBar = GameObject.FindGameObjectWithTag(PlayerBar.tag);
+                // Outside the bands PlayerBar stays as it was: the rod being dragged, or an empty
+                // placeholder at x 0, which the slide checks below leave in place.
                 CurrentPositionX = PlayerBar.transform.position.x;
                 origRot = PlayerBar.transform.position;
                 rotX = origRot.x;
@@ -84,7 +84,7 @@ public class Swiper : MonoBehaviour
                 }
 
                 // Spins by deltaY/50 in iTween RotateBy units of full turns over 16 seconds. A
-                // 100-pixel swipe gives 2.
+                // 100-pixel swipe down gives 2, and one up gives -2.
                 if (deltaX > 0 && deltaY > 0)
                 {
                     iTween.RotateBy(PlayerBar, iTween.Hash("y", deltaY / 50, "time", 16, "transition", "easeInOutBack"));
@@ -92,7 +92,7 @@ public class Swiper : MonoBehaviour
 
                 else if (deltaX < 0 && deltaY < 0)
                 {
-                    iTween.RotateBy(PlayerBar, iTween.Hash("y", -deltaY / 50, "time", 16, "transition", "easeInOutBack"));
+                    iTween.RotateBy(PlayerBar, iTween.Hash("y", deltaY / 50, "time", 16, "transition", "easeInOutBack"));
                 }
 
                 // Swipes over 50 pixels (over 30 downward in the last pair) spin and slide as
@@ -107,7 +107,7 @@ public class Swiper : MonoBehaviour
 
                 else if (deltaX < -50 && deltaY < -50 && CurrentPositionX < 6.26f && CurrentPositionX != -0.2f && CurrentPositionX != 0)
                 {
-                    iTween.RotateBy(PlayerBar, iTween.Hash("y", -deltaY / 50, "time", 16, "transition", "easeInOutBack"));
+                    iTween.RotateBy(PlayerBar, iTween.Hash("y", deltaY / 50, "time", 16, "transition", "easeInOutBack"));
                     PlayerBar.transform.Translate(0, -rotX / 30, 0);
                     CurrentPositionX = CurrentPositionX + -0.2f;
                 }
@@ -120,7 +120,7 @@ public class Swiper : MonoBehaviour
 
                 else if (deltaX < -50 && deltaY > 50 && CurrentPositionX > 3.81f && CurrentPositionX != -0.2f && CurrentPositionX != 0)
                 {
-                    iTween.RotateBy(PlayerBar, iTween.Hash("y", -deltaY / 50, "time", 16, "transition", "easeInOutBack"));
+                    iTween.RotateBy(PlayerBar, iTween.Hash("y", deltaY / 50, "time", 16, "transition", "easeInOutBack"));
                     PlayerBar.transform.Translate(0, rotX / 30, 0);
                     CurrentPositionX = CurrentPositionX + 0.2f;
                 }

@@ -43,10 +43,7 @@ public class SwiperBlueForward : MonoBehaviour
                 Vector3 pointInWorld = Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, 1F));
                 if (pointInWorld.z > 10.6 && pointInWorld.z < 11.3)
                 {
-                    PlayerBar.tag = "BlueForward";
-                
-
-                    PlayerBar = GameObject.FindGameObjectWithTag(PlayerBar.tag);
+                    PlayerBar = GameObject.FindGameObjectWithTag("BlueForward");
                     CurrentPositionX = PlayerBar.transform.position.x;
                     origRot = PlayerBar.transform.position;
                     rotX = origRot.x;
@@ -54,8 +51,8 @@ public class SwiperBlueForward : MonoBehaviour
                     Vector3 pointInWorldInitTouch = Camera.main.ScreenToWorldPoint(new Vector3(initTouch.position.x, initTouch.position.y, 1F));
 
                     deltaX = initTouch.position.x - touch.position.x;
-                    // deltaY is in world units and deltaX in pixels. Both are measured from the
-                    // touch start, so each frame moves by the whole drag so far.
+                    // deltaY is in world units and deltaX in pixels. Both are measured from where
+                    // the touch was on the last frame, so the rod follows the finger.
                     deltaY = pointInWorldInitTouch.y - pointInWorld.y;
                     
                     // Predicts the new x and snaps to 3.31 or 7.59 at the ends. At x 7.5, deltaY
@@ -83,6 +80,7 @@ public class SwiperBlueForward : MonoBehaviour
                     // With the cap, one call spins by at most 200/120, about 1.67 turns.
                     iTween.RotateBy(PlayerBar, iTween.Hash("y", -deltaX / 120f, "time", 1.25, "transition", "easeInOutBack"));
                 }
+                initTouch = touch;
             }
 
             if (touch.phase == TouchPhase.Ended)

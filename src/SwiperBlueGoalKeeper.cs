@@ -45,10 +45,7 @@ public class SwiperBlueGoalKeeper : MonoBehaviour
                 
                 if (pointInWorld.z < 9.8 && pointInWorld.z > 9)
                 {
-                    PlayerBar.tag = "BlueGoalKeeper";
-      
-
-                    PlayerBar = GameObject.FindGameObjectWithTag(PlayerBar.tag);
+                    PlayerBar = GameObject.FindGameObjectWithTag("BlueGoalKeeper");
                     CurrentPositionX = PlayerBar.transform.position.x;
                     origRot = PlayerBar.transform.position;
                     rotX = origRot.x;
@@ -56,8 +53,8 @@ public class SwiperBlueGoalKeeper : MonoBehaviour
                     Vector3 pointInWorldInitTouch = Camera.main.ScreenToWorldPoint(new Vector3(initTouch.position.x, initTouch.position.y, 1F));
 
                     deltaX = initTouch.position.x - touch.position.x;
-                    // deltaY is in world units and deltaX in pixels. Both are measured from the
-                    // touch start, so each frame moves by the whole drag so far.
+                    // deltaY is in world units and deltaX in pixels. Both are measured from where
+                    // the touch was on the last frame, so the rod follows the finger.
                     deltaY = pointInWorldInitTouch.y - pointInWorld.y;
                     
                     // Predicts the new x and snaps to 1.21 or 8.79 at the ends. At x 8.7, deltaY
@@ -84,6 +81,7 @@ public class SwiperBlueGoalKeeper : MonoBehaviour
                     // With the cap, one call spins by at most 200/120, about 1.67 turns.
                     iTween.RotateBy(PlayerBar, iTween.Hash("y", -deltaX / 120f, "time", 1.25, "transition", "easeInOutBack"));
                 }
+                initTouch = touch;
             }
 
             if (touch.phase == TouchPhase.Ended)

@@ -48,10 +48,7 @@ public class SwiperBlueMidfield : MonoBehaviour
                 
                 if (pointInWorld.z > 9.85 && pointInWorld.z < 10.4)
                 {
-                    PlayerBar.tag = "BlueMidfield";
-                    
-
-                    PlayerBar = GameObject.FindGameObjectWithTag(PlayerBar.tag);
+                    PlayerBar = GameObject.FindGameObjectWithTag("BlueMidfield");
                     CurrentPositionX = PlayerBar.transform.position.x;
                     origRot = PlayerBar.transform.position;
                     rotX = origRot.x;
@@ -59,8 +56,8 @@ public class SwiperBlueMidfield : MonoBehaviour
                     Vector3 pointInWorldInitTouch = Camera.main.ScreenToWorldPoint(new Vector3(initTouch.position.x, initTouch.position.y, 1F));
                 
                     deltaX = initTouch.position.x - touch.position.x;
-                    // deltaY is in world units and deltaX in pixels. Both are measured from the
-                    // touch start, so each frame moves by the whole drag so far.
+                    // deltaY is in world units and deltaX in pixels. Both are measured from where
+                    // the touch was on the last frame, so the rod follows the finger.
                     deltaY = pointInWorldInitTouch.y - pointInWorld.y;
                     // Predicts the new x and snaps to 4.37 or 6.15 at the ends. At x 6.1, deltaY
                     // -0.01 gives 6.2, so the rod snaps to 6.15.
@@ -88,6 +85,7 @@ public class SwiperBlueMidfield : MonoBehaviour
                     // With the cap, one call spins by at most 200/120, about 1.67 turns.
                     iTween.RotateBy(PlayerBar, iTween.Hash("y", -deltaX / 120f, "time", 1.25, "transition", "easeInOutBack"));
                 }
+                initTouch = touch;
             }
 
             if (touch.phase == TouchPhase.Ended)

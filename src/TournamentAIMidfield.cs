@@ -61,6 +61,8 @@ public class TournamentAIMidfield : MonoBehaviour
                 bar.transform.position = Vector3.Lerp(bar.transform.position, endMarkerLeft.position, fracJourneyLeft);
             }
         }
+        // Also when no branch ran, so the next branch to run starts from a fresh time.
+        startTime = Time.time - 0.1f;
     }
 
     void OnTriggerStay(Collider collision2)

@@ -75,6 +75,8 @@ public class TournamentAIScript : MonoBehaviour {
 			startTime = Time.time - 0.1f;
 			transform.position = Vector3.Lerp (transform.position, endMarkerLeft2.position, fracJourneyLeft2);
 		}
+		// Also when no band holds the ball, so the next band starts from a fresh time.
+		startTime = Time.time - 0.1f;
 
 	}
 

@@ -61,8 +61,6 @@ public class TournamentForwardAI : MonoBehaviour {
 		if (ball.transform.position.x > 0 && ball.transform.position.x < 2.5) {
 			// Follows to Right2 only while its own x is above 2.5.
 			if (transform.position.x > 2.5){
-			// The first frame in a band may use a long elapsed time; Lerp clamps the fraction to
-			// 1, snapping to the marker.
 			startTime = Time.time - 0.1f;
 			transform.position = Vector3.Lerp(transform.position, endMarkerRight2.position, fracJourneyRight2);
 			}
@@ -79,6 +77,8 @@ public class TournamentForwardAI : MonoBehaviour {
 			transform.position = Vector3.Lerp(transform.position, endMarkerLeft2.position, fracJourneyLeft2);
 			}
 		}
+		// Also when no branch ran, so the next branch to run starts from a fresh time.
+		startTime = Time.time - 0.1f;
 		
 	}
 	

@@ -165,6 +165,14 @@ namespace UnityEngine
             MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             return StartCoroutine((IEnumerator)method.Invoke(this, null));
         }
+
+        /// <summary>
+        /// Ends every coroutine this behaviour started.
+        /// </summary>
+        public void StopAllCoroutines()
+        {
+            Engine.coroutines.RemoveAll(c => c.owner == this);
+        }
     }
 
     public sealed class Coroutine

@@ -31,6 +31,21 @@ public class TableTests : Play
     }
 
     [Fact]
+    public void SwiperLeavesOtherRodsAloneAndSpinsEachWay()
+    {
+        Run("scene Game", "wait 0.1", "touch began 1270 300", "touch moved 1170 375", "touch ended 1170 375");
+        Assert.Equal(5f, X("RedGoalKeeper"));
+
+        Run("touch began 950 300", "touch moved 850 375", "touch began 650 300", "touch moved 550 375", "touch ended 550 375");
+        Assert.Equal(5.33f, X("BlueGoalKeeper"), 2);
+        Assert.Equal(5.55f, X("BlueMidfield"), 2);
+        Assert.Equal("BlueGoalKeeper", Host.Find("BlueGoalKeeper").tag);
+
+        Run("touch began 950 300", "touch moved 1000 315", "touch ended 1000 315");
+        Assert.Equal(72f, Turn("BlueGoalKeeper"), 1);
+    }
+
+    [Fact]
     public void EachBlueSwiperMovesAndSpinsItsRodWhileTheTouchIsInItsBand()
     {
         Run("scene TournamentGame", "wait 0.1");
@@ -49,12 +64,26 @@ public class TableTests : Play
     }
 
     [Fact]
+    public void ASlowDragMovesAndSpinsEachBlueRodByTheDragAlone()
+    {
+        Run("scene TournamentGame", "wait 0.1");
+        foreach ((string rod, int x, float start) in new[] { ("BlueGoalKeeper", 1000, 5f), ("BlueMidfield", 650, 5.2f), ("BlueForward", 200, 5f) })
+        {
+            Run("touch began " + x + " 300", "touch moved " + (x + 10) + " 310", "touch moved " + (x + 20) + " 320", "touch moved " + (x + 30) + " 330", "touch ended " + (x + 30) + " 330");
+            Assert.Equal(start + 0.24f, X(rod), 2);
+            Assert.Equal(90f, Turn(rod), 1);
+            Host.Find(rod).SetActive(false);
+            Assert.Null(GameObject.FindGameObjectWithTag(rod));
+        }
+    }
+
+    [Fact]
     public void BlueRodsSnapAtTheEndsAndSpinAtMost200Pixels()
     {
         Run("scene TournamentGame", "wait 0.1", "touch began 1000 100", "touch moved 1000 700");
         Assert.Equal(8.79f, X("BlueGoalKeeper"), 2);
 
-        Run("touch ended 1000 700", "touch began 1000 700", "touch moved 1000 100", "touch moved 1000 100");
+        Run("touch ended 1000 700", "touch began 1000 700", "touch moved 1000 100", "touch ended 1000 100", "touch began 1000 700", "touch moved 1000 100");
         Assert.Equal(1.21f, X("BlueGoalKeeper"), 2);
 
         Run("touch ended 1000 100", "touch began 900 300", "touch moved 1280 300");
@@ -74,6 +103,14 @@ public class TableTests : Play
         Run("scene TournamentGame", "wait 0.1", "set Ball position 3,1.45,10", "wait 1");
 
         Assert.True(5 - X("RedGoalKeeper") > 1.5f * slow);
+    }
+
+    [Fact]
+    public void ComputerRodsEaseAfterTheBallSatWhereNoneMoves()
+    {
+        Run("scene TournamentGame", "wait 0.02", "set Ball position 5,1.45,10", "wait 10", "set Ball position 3,1.45,10", "wait 0.02");
+
+        Assert.All(new[] { "RedGoalKeeper", "RedMidfield", "RedForward" }, rod => Assert.InRange(X(rod), 4.9f, 5.1f));
     }
 
     [Fact]
@@ -107,6 +144,17 @@ public class TableTests : Play
         Assert.Equal(2.4f, Host.Find("RedGoalKeeper").transform.localScale.y);
         Assert.Equal(-15.85f, Host.Find("RedKeeperBar").transform.localPosition.x);
         Assert.Equal(7.19f, Host.Find("GoalPostRight").transform.position.x, 3);
+    }
+
+    [Fact]
+    public void ASecondUseBeforeTheEndRunsItsFullTime()
+    {
+        Run("scene TournamentGame", "wait 0.1", "press SmallGoal onClick", "press MakeSmall OnClick", "wait 2", "press SmallGoal onClick", "press MakeSmall OnClick", "wait 1");
+        Assert.Equal(1.2f, Host.Find("RedGoalKeeper").transform.localScale.y);
+
+        Run("wait 3");
+
+        Assert.Equal(6.2f, Host.Find("GoalPostRight").transform.position.x, 3);
     }
 
     [Fact]
@@ -145,14 +193,14 @@ public class TableTests : Play
     [Fact]
     public void LightBlendsFromRedToBlue()
     {
-        Run("scene TournamentGame", "wait 0.05");
+        Run("scene TournamentGame", "wait 3");
         Color color = Get<Light>("Light").color;
-        Assert.InRange(color.b, 0.01f, 0.99f);
+        Assert.InRange(color.b, 0.3f, 0.5f);
         Assert.Equal(1, color.r + color.b, 3);
 
-        Run("wait 1");
+        Run("wait 4.6");
 
-        Assert.Equal(Color.blue, Get<Light>("Light").color);
+        Assert.InRange(Get<Light>("Light").color.b, 0.9f, 1);
     }
 
     [Fact]
