@@ -21,7 +21,7 @@ public class Swiper : MonoBehaviour
 
     void Start()
     {
-        // Empty placeholder objects, so PlayerBar always has an object whose tag can be set.
+        // Empty placeholder objects at x 0, so PlayerBar always holds an object.
         nullObject = new GameObject();
         GameObject TFMainCamera = new GameObject();
         PlayerBar = TFMainCamera;
