@@ -23,8 +23,7 @@ public class Swiper : MonoBehaviour
     {
         // Empty placeholder objects at x 0, so PlayerBar always holds an object.
         nullObject = new GameObject();
-        GameObject TFMainCamera = new GameObject();
-        PlayerBar = TFMainCamera;
+        PlayerBar = new GameObject();
     }
 
     void Update()

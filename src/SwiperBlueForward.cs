@@ -22,8 +22,7 @@ public class SwiperBlueForward : MonoBehaviour
     void Start()
     {
         nullObject = new GameObject();
-        GameObject TFMainCamera = new GameObject();
-        PlayerBar = TFMainCamera;
+        PlayerBar = new GameObject();
     }
 
     void Update()

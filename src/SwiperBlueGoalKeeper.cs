@@ -23,8 +23,7 @@ public class SwiperBlueGoalKeeper : MonoBehaviour
     void Start()
     {
         nullObject = new GameObject();
-        GameObject TFMainCamera = new GameObject();
-        PlayerBar = TFMainCamera;
+        PlayerBar = new GameObject();
     }
 
     void Update()

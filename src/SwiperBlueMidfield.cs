@@ -26,8 +26,7 @@ public class SwiperBlueMidfield : MonoBehaviour
     void Start()
     {
         nullObject = new GameObject();
-        GameObject TFMainCamera = new GameObject();
-        PlayerBar = TFMainCamera;
+        PlayerBar = new GameObject();
     }
 
     void Update()
