@@ -65,9 +65,9 @@ public class TournamentAIMidfield : MonoBehaviour
         startTime = Time.time - 0.1f;
     }
 
-    void OnTriggerStay(Collider collision2)
+    void OnTriggerStay(Collider collision)
     {
-        if (collision2.gameObject.tag == "Ball")
+        if (collision.gameObject.tag == "Ball")
         {
             // Integer division: with Power 150 this is -1, and any Power above 200 gives 0.
             iTween.RotateBy(this.gameObject, iTween.Hash("y", -200/Power, "time", 1.25, "transition", "easeInOutBack"));
