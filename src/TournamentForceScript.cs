@@ -358,7 +358,7 @@ public class TournamentForceScript : MonoBehaviour
     {
         // Parks the ball far off the table so it stays out of play during the wait.
         Ball.transform.position = new Vector3(100, 100, 100);
-        yield return new WaitForSeconds(3);
+        yield return new WaitForSeconds(time);
         // Same spawn as BallCreator, but without the whistle.
         Ball.transform.position = Random.insideUnitSphere + new Vector3(5, 1.45f, 10);
         RandomWay();
